@@ -21,7 +21,7 @@ public static class HighScoreStore {
       // The file path is the folder from PathProvider with a file name from the string table
       // appended.
       filePath.Append(PathProvider.bn());
-      filePath.Append(StringTable.fb(-1813768830));
+      filePath.Append(StringTable.Get(-1813768830));
    }
 
    /// <summary>
@@ -29,17 +29,17 @@ public static class HighScoreStore {
    /// </summary>
    public static int GetScore(string level) {
       int score = 0;
-      if(level == StringTable.fb(-1813768838)) {
+      if(level == StringTable.Get(-1813768838)) {
          score = scores.BeginnerScore;
-      } else if(level == StringTable.fb(-1813768855)) {
+      } else if(level == StringTable.Get(-1813768855)) {
          score = scores.MediumScore;
-      } else if(level == StringTable.fb(-1813768866)) {
+      } else if(level == StringTable.Get(-1813768866)) {
          score = scores.ProScore;
-      } else if(level == StringTable.fb(-1813768896)) {
+      } else if(level == StringTable.Get(-1813768896)) {
          score = scores.SuperProScore;
-      } else if(level == StringTable.fb(-1813768912)) {
+      } else if(level == StringTable.Get(-1813768912)) {
          score = scores.SuperProStarScore;
-      } else if(level == StringTable.fb(-1813768915)) {
+      } else if(level == StringTable.Get(-1813768915)) {
          score = scores.ExtremeSuperProStarScore;
       } // if
       return(score);
@@ -51,32 +51,32 @@ public static class HighScoreStore {
    /// </summary>
    public static bool TrySetScore(string level, int score) {
       bool changed = false;
-      if(level == StringTable.fb(-1813768838)) {
+      if(level == StringTable.Get(-1813768838)) {
             if(score > scores.BeginnerScore) {
                scores.BeginnerScore = score;
                changed = true;   
             } // if
-      } else if(level == StringTable.fb(-1813768855)) {
+      } else if(level == StringTable.Get(-1813768855)) {
             if(score > scores.MediumScore) {
                scores.MediumScore = score;
                changed = true;   
             } // if
-      } else if(level == StringTable.fb(-1813768866)) {
+      } else if(level == StringTable.Get(-1813768866)) {
             if(score > scores.ProScore) {
                scores.ProScore = score;
                changed = true;   
             } // if
-      } else if(level == StringTable.fb(-1813768896)) {
+      } else if(level == StringTable.Get(-1813768896)) {
             if(score > scores.SuperProScore) {
                scores.SuperProScore = score;
                changed = true;   
             } // if
-      } else if(level == StringTable.fb(-1813768912)) {
+      } else if(level == StringTable.Get(-1813768912)) {
             if(score > scores.SuperProStarScore) {
                scores.SuperProStarScore = score;
                changed = true;   
             } // if
-      } else if(level == StringTable.fb(-1813768915)) {
+      } else if(level == StringTable.Get(-1813768915)) {
             if(score > scores.ExtremeSuperProStarScore) {
                scores.ExtremeSuperProStarScore = score;
                changed = true;   
