@@ -18,7 +18,7 @@ using OpenNETCF.Drawing.Imaging;
 /// top-left corner.
 /// </summary>
 public sealed class SlicedImageView : System.Windows.Forms.Control {
-   private Bitmap[] slices;
+   private Bitmap[] slices = new Bitmap[0];
    private string imagePath;
       private System.Drawing.Graphics graphics;
    public SlicedImageView(string path, int width, int height) {
@@ -30,14 +30,14 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
             this.graphics = this.CreateGraphics();
    }
    protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs e) {
-      // Slices only exist after the control gets a parent, so this line expects that to have
-      // happened first.
-      if(slices[0] != null) {
+      // Slices only exist after the control gets a parent and when the image holds at least one
+      // whole slice; until then nothing is drawn.
+      if(slices.Length > 0 && slices[0] != null) {
          this.graphics.DrawImage(slices[0], 0, 0);
       }
    }
    protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
-      if(slices[0] != null) {
+      if(slices.Length > 0 && slices[0] != null) {
          this.graphics.DrawImage(slices[0], 0, 0);
       }
    }
@@ -46,7 +46,7 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
       // height.
       this.LoadSlices(imagePath, this.Width, this.Height);
       base.OnParentChanged(e);
-      if(slices[0] != null) {
+      if(slices.Length > 0 && slices[0] != null) {
          this.graphics.DrawImage(slices[0], 0, 0);
       }
    }
@@ -60,6 +60,9 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
                   // Integer division drops any leftover rows, e.g. a 500-pixel image with
                   // 120-pixel slices gives 4 slices.
                   int sliceCount = Convert.ToInt32(info.Height) / sliceHeight;
+         foreach(Bitmap slice in this.slices) {
+            slice.Dispose();
+         }
          this.slices = new Bitmap[sliceCount];
                   for(int i=0; i<sliceCount; i++) {
             GC.Collect();
@@ -84,6 +87,7 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
          }
       }
       base.Dispose(disposing);
+      this.graphics.Dispose();
    }
    public void DrawSlice(int index) {
       // Negative indexes show the first slice; indexes past the end draw nothing.

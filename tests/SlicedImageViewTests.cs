@@ -38,6 +38,30 @@ public class SlicedImageViewTests
 		File.Delete(path);
 	}
 
+	[Fact]
+	public void AViewWithNoWholeSliceAddsDrawsAndDisposesWithoutError()
+	{
+		string shortImage = Path.Combine(Path.GetTempPath(), "short.png");
+		using (Bitmap image = new Bitmap(60, 20))
+		{
+			image.Save(shortImage, ImageFormat.Png);
+		}
+		new SlicedImageView(shortImage, 60, 40).Dispose();
+		using (Form form = new Form())
+		{
+			form.Show();
+			foreach (string path in new string[] { shortImage, Path.Combine(Path.GetTempPath(), "missing.png") })
+			{
+				SlicedImageView view = new SlicedImageView(path, 60, 40);
+				form.Controls.Add(view);
+				Application.DoEvents();
+				view.DrawSlice(0);
+				view.Dispose();
+			}
+		}
+		File.Delete(shortImage);
+	}
+
 	static int ScreenColour(Control view)
 	{
 		using (Bitmap shot = new Bitmap(1, 1))
