@@ -91,9 +91,12 @@ public static class HighScoreStore {
    public static void LoadScores() {
       if(File.Exists(filePath.ToString())) {
          TextReader reader = new StreamReader(filePath.ToString());
-         XmlSerializer serializer = new XmlSerializer(typeof(HighScore));
-         scores = (HighScore)serializer.Deserialize(reader);
-         reader.Close();
+         try {
+            XmlSerializer serializer = new XmlSerializer(typeof(HighScore));
+            scores = (HighScore)serializer.Deserialize(reader);
+         } finally {
+            reader.Close();
+         } // try
       } // if
    } // returns
 
@@ -104,7 +107,10 @@ public static class HighScoreStore {
    public static void SaveScores() {
       XmlSerializer serializer = new XmlSerializer(typeof(HighScore));
       TextWriter writer = new StreamWriter(filePath.ToString());
-      serializer.Serialize(writer, scores);
-      writer.Close();
+      try {
+         serializer.Serialize(writer, scores);
+      } finally {
+         writer.Close();
+      } // try
    } // returns
 } // HighScoreStore
