@@ -204,11 +204,12 @@ public sealed class MainForm : Form, IAppShell
 	
 	public void ReleasePowerLock()
 	{
-		// A zero handle means no requirement is held. The handle is not cleared afterwards, so a
-		// second call releases it again.
+		// A zero handle means no requirement is held. The handle is cleared afterwards, so a
+		// second call releases nothing.
 		if (((int)_Powerhandle) != 0)
 		{
 			PathProvider.ReleasePowerRequirement(_Powerhandle);
+			_Powerhandle = (IntPtr)0;
 		}
 	}
 	
