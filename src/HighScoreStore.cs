@@ -20,7 +20,7 @@ public static class HighScoreStore {
       filePath = new StringBuilder();
       // The file path is the folder from PathProvider with a file name from the string table
       // appended.
-      filePath.Append(PathProvider.bn());
+      filePath.Append(PathProvider.GetApplicationFolder());
       filePath.Append(StringTable.Get(-1813768830));
    }
 

@@ -17,7 +17,7 @@ internal static class PathProvider {
    /// <summary>
    /// The folder the program runs from, ending in a separator.
    /// </summary>
-   public static string bn() {
+   public static string GetApplicationFolder() {
       string folder = AppDomain.CurrentDomain.BaseDirectory;
       if(!folder.EndsWith(Path.DirectorySeparatorChar.ToString())) {
          folder += Path.DirectorySeparatorChar;

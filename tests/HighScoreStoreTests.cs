@@ -6,7 +6,7 @@ public class HighScoreStoreTests : IDisposable
 {
 	// The six level names and the scores file name, as the string table gives them.
 	static readonly string[] Levels = { "-1813768838", "-1813768855", "-1813768866", "-1813768896", "-1813768912", "-1813768915" };
-	static readonly string ScoresFile = PathProvider.bn() + StringTable.Get(-1813768830);
+	static readonly string ScoresFile = PathProvider.GetApplicationFolder() + StringTable.Get(-1813768830);
 
 	// Each test starts from a file of unset scores, loaded.
 	public HighScoreStoreTests()
