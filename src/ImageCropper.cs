@@ -7,7 +7,7 @@ internal static class ImageCropper {
    /// <summary>
    /// Returns a new bitmap holding the given area of the source; the source is left as it is.
    /// </summary>
-   public static Bitmap gj(Bitmap source, Rectangle area) {
+   public static Bitmap Crop(Bitmap source, Rectangle area) {
       return(source.Clone(area, source.PixelFormat));
    } // returns
 } // ImageCropper

@@ -75,7 +75,7 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
             image.Draw(hdc, bounds, null);
             g.ReleaseHdc(hdc);
             g.Dispose();
-            this.slices[i] = ImageCropper.gj(slices[i], new Rectangle(0, i * sliceHeight, Convert.ToInt32(info.Width), sliceHeight));
+            this.slices[i] = ImageCropper.Crop(slices[i], new Rectangle(0, i * sliceHeight, Convert.ToInt32(info.Width), sliceHeight));
          }
       }  
    }
