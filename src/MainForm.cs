@@ -14,7 +14,7 @@ public sealed class MainForm : Form, IAppShell
 	public MainForm()
 	{
 		DialogResult MsgResult;
-		_Powerhandle = (IntPtr)0;
+		_Powerhandle = IntPtr.Zero;
 		_bSupportedDevice = true;
 		applicationTimer = new Timer();
 		InitializeComponent();
@@ -199,17 +199,17 @@ public sealed class MainForm : Form, IAppShell
 	
 	public void SetPowerState()
 	{
-		_Powerhandle = PathProvider.SetPowerRequirement(StringTable.Get(-1813768370), PathProvider.PowerRequirement.D0, 1, (IntPtr)0, 0);	
+		_Powerhandle = PathProvider.SetPowerRequirement(StringTable.Get(-1813768370), PathProvider.PowerRequirement.D0, 1, IntPtr.Zero, 0);	
 	}
 	
 	public void ReleasePowerLock()
 	{
 		// A zero handle means no requirement is held. The handle is cleared afterwards, so a
 		// second call releases nothing.
-		if (((int)_Powerhandle) != 0)
+		if (_Powerhandle != IntPtr.Zero)
 		{
 			PathProvider.ReleasePowerRequirement(_Powerhandle);
-			_Powerhandle = (IntPtr)0;
+			_Powerhandle = IntPtr.Zero;
 		}
 	}
 	
