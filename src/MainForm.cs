@@ -13,7 +13,6 @@ public sealed class MainForm : Form, IAppShell
 {
 	public MainForm()
 	{
-		DialogResult MsgResult;
 		_Powerhandle = IntPtr.Zero;
 		_bSupportedDevice = true;
 		applicationTimer = new Timer();
@@ -50,8 +49,7 @@ public sealed class MainForm : Form, IAppShell
 		}
 		if (! _bSupportedDevice)
 		{
-			MsgResult = MessageBox.Show(StringTable.Get(-1813769061), StringTable.Get(-1813768340), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-			if (MsgResult == DialogResult.OK)
+			if (MessageBox.Show(StringTable.Get(-1813769061), StringTable.Get(-1813768340), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
 			{
 				// Application.Exit does not stop this constructor, so the lines after it still
 				// run.
