@@ -32,23 +32,17 @@ public sealed class SlicedImageView : System.Windows.Forms.Control {
    protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs e) {
       // Slices only exist after the control gets a parent and when the image holds at least one
       // whole slice; until then nothing is drawn.
-      if(slices.Length > 0 && slices[0] != null) {
-         this.graphics.DrawImage(slices[0], 0, 0);
-      }
+      this.DrawSlice(0);
    }
    protected override void OnPaint(System.Windows.Forms.PaintEventArgs e) {
-      if(slices.Length > 0 && slices[0] != null) {
-         this.graphics.DrawImage(slices[0], 0, 0);
-      }
+      this.DrawSlice(0);
    }
    protected override void OnParentChanged(System.EventArgs e) {
       // Slices are rebuilt each time the parent changes, using the control's current width and
       // height.
       this.LoadSlices(imagePath, this.Width, this.Height);
       base.OnParentChanged(e);
-      if(slices.Length > 0 && slices[0] != null) {
-         this.graphics.DrawImage(slices[0], 0, 0);
-      }
+      this.DrawSlice(0);
    }
    private void LoadSlices(string path, int width, int sliceHeight) {
       if(File.Exists(path)) {
